@@ -31,7 +31,7 @@ internal class CodedLightRandomizeScript : CodedLightRandomizeScriptBase
         var RandomizingEnable = enabled ?  (byte)0x01 : (byte)0x00;
 
         UnlockMemoryBank(MB_CODEDLIGHTRANDOMIZE, node);
-        WriteMemoryBank(MB_CODEDLIGHTRANDOMIZE, 0x08, new byte[] { RandomizingEnable }, node);
+        WriteMemoryBank(MB_CODEDLIGHTRANDOMIZE, RANDOM_DATA_ADDRESS, new byte[] { RandomizingEnable }, node);
         LockMemoryBank(MB_CODEDLIGHTRANDOMIZE, node);
     }
 }
